@@ -53,10 +53,10 @@ namespace FTD2XX_NET
             {
                 return (FT_STATUS.FT_INVALID_HANDLE);
             }
-            // In asynchronous bit-bang each byte sets the output pins; the last one stays.
-            for (Int32 i = 0; i < count && ppMode == 0x01; i++)
+            // In asynchronous bit-bang each byte sets the output pins, so the last one stays.
+            if (ppMode == 0x01 && count > 0)
             {
-                Pins = (byte)(data[i] & ppMask);
+                Pins = (byte)(data[count - 1] & ppMask);
             }
             written = (UInt32)count;
             Console.WriteLine("pins 0x" + Pins.ToString("X2"));
